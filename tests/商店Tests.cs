@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class 商店Tests
+{
+    static 游戏数据空间.玩家数据 玩家 => 游戏管理器.单例.玩家;
+    static string 文本(GameObject 窗口) => 窗口.transform.GetChild(1).GetComponent<Text>().text;
+
+    static 游戏宿主 进商店()
+    {
+        var 宿主 = 游戏测试.开工();
+        宿主.全部执行("call 底部按钮控制.商店购买按钮_方法");
+        return 宿主;
+    }
+
+    [Fact]
+    public void 买自行车成功_买摩托车存款不够()
+    {
+        var 宿主 = 进商店();
+        var 商店 = 游戏测试.找<商店购买脚本>();
+        宿主.全部执行("call 商店购买脚本.自行车购买_方法");
+        Assert.Equal((1.5f, 700f), (玩家.速度, 玩家.存款));
+        Assert.StartsWith("购买商品成功", 文本(商店.购买商品提示_物体));
+        Assert.True(商店.自行车商品_物体 == null);
+
+        宿主.全部执行("call 商店购买脚本.摩托车购买_方法");
+        Assert.Equal("购买商品失败,存款不够", 文本(商店.购买商品提示_物体));
+        Assert.Equal(1.5f, 玩家.速度);
+    }
+
+    [Fact]
+    public void 速度改造三秒后成功()
+    {
+        var 宿主 = 进商店();
+        宿主.全部执行("call 速度改造脚本.改造按钮_方法");
+        Assert.Equal(1150f, 玩家.存款);
+        宿主.等待(2.5f);
+        Assert.Equal(0, 玩家.int10000);
+        宿主.等待(1f);
+        Assert.Equal((1, 0.1f), (玩家.int10000, 玩家.float10000));
+        Assert.Equal("恭喜你!\n改造成功∧_∧", 游戏测试.找<速度改造脚本>().改造提示_标签.text);
+    }
+
+    [Fact]
+    public void 抽奖_金币和广告次数兑换_抽一次()
+    {
+        var 宿主 = 进商店();
+        宿主.全部执行("call 活动抽奖脚本.金币兑换按钮_方法");
+        Assert.Equal((1101f, 1), (玩家.存款, 玩家.int10005));
+
+        宿主.全部执行("call 活动抽奖脚本.广告点兑换按钮_方法");
+        Assert.Equal("购买失败,当前广告累计次数不足!累计剩余0次", 文本(游戏主场景.单例.通用提醒窗口_界面));
+        玩家.int10006 = 7;
+        宿主.全部执行("call 活动抽奖脚本.广告点兑换按钮_方法");
+        Assert.Equal((0, 2), (玩家.int10006, 玩家.int10005));
+
+        UnityEngine.Random.InitState(1);
+        宿主.全部执行("call 活动抽奖脚本.抽奖按钮方法_");
+        Assert.StartsWith("中奖码:", 文本(游戏主场景.单例.通用提醒窗口_界面));
+        // Nothing won this time: one draw spent, one more towards the seven that give two draws.
+        Assert.Equal((1, 1), (玩家.int10005, 玩家.int10004));
+    }
+
+    [Fact]
+    public void 看广告得一个广告点()
+    {
+        var 宿主 = 进商店();
+        宿主.全部执行("call 商店购买脚本.我要看广告_方法", "wait 0.2");
+        Assert.Equal(1, 游戏管理器.单例.玩家广告点);
+        Assert.Equal(1, 玩家.int10006);
+        Assert.Null(广告管理器.单例.rewardAd);
+    }
+
+    [Fact]
+    public void 一键加群打开地址()
+    {
+        var 宿主 = 游戏测试.到开始场景();
+        var 原输出 = Console.Out;
+        var 输出 = new StringWriter();
+        Console.SetOut(输出);
+        try { 宿主.全部执行("call 一键加群按钮.按钮.onClick.Invoke"); }
+        finally { Console.SetOut(原输出); }
+        Assert.Contains("OpenURL: mqqopensdkapi://bizAgent/qm/qr?url=", 输出.ToString());
+    }
+}
