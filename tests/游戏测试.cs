@@ -39,17 +39,25 @@ static class 游戏测试
         foreach (var 行 in 命令) Assert.Equal("", 宿主.执行(行));
     }
 
-    public static 游戏宿主 到开始场景(string 目录 = null)
+    /// <summary>Starts the server stand-in on a free loopback port.</summary>
+    public static 游戏服务器 启动服务器(int 版本号 = 1, string 日期 = null)
     {
-        var 宿主 = 启动(目录);
+        var 服务器 = new 游戏服务器(0, 版本号, 日期);
+        new System.Threading.Thread(服务器.运行) { IsBackground = true }.Start();
+        return 服务器;
+    }
+
+    public static 游戏宿主 到开始场景(string 目录 = null, int 端口 = 0)
+    {
+        var 宿主 = 启动(目录, 端口);
         宿主.等到(() => Engine.SceneName == "开始场景");
         return 宿主;
     }
 
     /// <summary>Hires a rider in a new save (unless one is given), selects slot 0 and starts work.</summary>
-    public static 游戏宿主 开工(string 目录 = null, Action 开工之前 = null)
+    public static 游戏宿主 开工(string 目录 = null, Action 开工之前 = null, int 端口 = 0)
     {
-        var 宿主 = 到开始场景(目录);
+        var 宿主 = 到开始场景(目录, 端口);
         if (目录 == null) 宿主.全部执行("call 开始场景.入职按钮_方法", "call 入职场景.入职按钮_方法", "call 入职场景.开工按钮_方法");
         else 宿主.全部执行("call 开始场景.开工按钮_方法");
         开工之前?.Invoke();

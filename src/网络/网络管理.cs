@@ -21,6 +21,7 @@ namespace 网络
         public static void 启动服务器_方法()
         {
             客户端 = new Socket(AddressFamily.InterNetwork , SocketType.Dgram, ProtocolType.Udp);
+            客户端.Bind(new IPEndPoint(IPAddress.Any, 0));
             客户端.BeginReceiveFrom(消息池, 0, 1024, SocketFlags.None, ref 远端, new AsyncCallback(开始接收信息_方法), 客户端);
         }
 
