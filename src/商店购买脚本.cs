@@ -319,7 +319,7 @@ public class 商店购买脚本 : MonoBehaviour
             }
             提示窗口_物体.SetActive(true);
             购买商品提示_物体.SetActive(true);
-            提示窗口_物体.GetComponent<Text>().text = "购买商品成功" + "\n 您的状态恢复了";
+            购买商品提示_物体.transform.GetChild(1).GetComponent<Text>().text = "购买商品成功" + "\n 您的状态恢复了";
 
             游戏数据空间.数据处理.游戏存档_方法(Application.persistentDataPath + "/存档" + ".ssssss");
 
@@ -330,7 +330,7 @@ public class 商店购买脚本 : MonoBehaviour
         {
             提示窗口_物体.SetActive(true);
             购买商品提示_物体.SetActive(true);
-            提示窗口_物体.GetComponent<Text>().text = "购买商品失败,存款不够";
+            购买商品提示_物体.transform.GetChild(1).GetComponent<Text>().text = "购买商品失败,存款不够";
         }
     }
 

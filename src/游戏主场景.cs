@@ -267,9 +267,9 @@ public class 游戏主场景 : MonoBehaviour
             int 数索引 = 游戏管理器.单例.玩家订单.Count - 1;
             GameObject 模板 = Instantiate(配送订单_模板);
             模板.transform.SetParent(配送订单_父物体.transform);
-            模板.transform.GetChild(0).GetComponent<Text>().text = "配送时间:" + 数据处理.秒数转时间文本(游戏管理器.单例.系统订单[数索引].配送时间);
-            模板.transform.GetChild(1).GetComponent<Text>().text = "送餐地址:" + 游戏管理器.单例.玩家订单[数索引].送餐地址.ToString() + 游戏管理器.单例.系统订单[数索引].配送距离.ToString("0.0") + "米";
-            模板.transform.GetChild(2).GetComponent<Text>().text = "取餐地址:" + 游戏管理器.单例.玩家订单[数索引].取餐地址.ToString() + 游戏管理器.单例.系统订单[数索引].取餐距离.ToString("0.0") + "米";
+            模板.transform.GetChild(0).GetComponent<Text>().text = "配送时间:" + 数据处理.秒数转时间文本(游戏管理器.单例.玩家订单[数索引].配送时间);
+            模板.transform.GetChild(1).GetComponent<Text>().text = "送餐地址:" + 游戏管理器.单例.玩家订单[数索引].送餐地址.ToString() + 游戏管理器.单例.玩家订单[数索引].配送距离.ToString("0.0") + "米";
+            模板.transform.GetChild(2).GetComponent<Text>().text = "取餐地址:" + 游戏管理器.单例.玩家订单[数索引].取餐地址.ToString() + 游戏管理器.单例.玩家订单[数索引].取餐距离.ToString("0.0") + "米";
             模板.transform.GetChild(3).GetComponent<Text>().text = "配送奖励:" + 游戏管理器.单例.玩家订单[数索引].配送奖励.ToString("0.00") + "元";
             模板.transform.GetChild(4).GetComponent<Text>().text = 数据处理.订单状态转文本(游戏管理器.单例.玩家订单[数索引].订单状态);
             模板.transform.GetChild(5).GetComponent<Text>().text = (数索引 + 1).ToString();

@@ -108,10 +108,11 @@ public class 配送服务订单 : MonoBehaviour
             }
             if (游戏管理器.单例.玩家订单[序号].配送时间 <= 0)
             {
-                // A timeout card is checked but never subtracted here; without one the reward is
+                // A timeout card forgives the order and is spent; without one the reward is
                 // taken off savings and a late order is counted.
                 if (游戏管理器.单例.玩家超时卡 >= 1)
                 {
+                    游戏管理器.单例.玩家超时卡 -= 1;
                     游戏管理器.单例.玩家订单.Remove(游戏管理器.单例.玩家订单[序号]);
                     游戏主场景.单例.提示窗口_父物体.SetActive(true);
                     游戏主场景.单例.超时卡使用_界面.SetActive(true);

@@ -110,6 +110,31 @@ public class 主场景Tests
     }
 
     [Fact]
+    public void 超时有超时卡_免罚并用掉一张()
+    {
+        var 宿主 = 游戏测试.开工().接单();
+        游戏管理器.单例.玩家超时卡 = 1;
+        第一单.配送时间 = 1;
+        宿主.等待(0.2f);
+        Assert.Empty(游戏管理器.单例.玩家订单);
+        Assert.True(游戏主场景.单例.超时卡使用_界面.activeSelf);
+        Assert.Equal((0f, 1200f, 0), (游戏管理器.单例.玩家超时卡, 玩家.存款, 玩家.超时订单));
+    }
+
+    [Fact]
+    public void 接走大厅最后一单_配送条目写明这一单()
+    {
+        var 宿主 = 游戏测试.开工();
+        宿主.等到(() => 游戏主场景.单例.订单大厅_父物体.transform.childCount > 0, 15);
+        游戏管理器.单例.系统订单.RemoveRange(1, 游戏管理器.单例.系统订单.Count - 1);
+        float 奖励 = 游戏管理器.单例.系统订单[0].配送奖励;
+        宿主.全部执行("call 底部按钮控制.订单大厅按钮_方法", "call 订单大厅抢单.抢单按钮功能");
+
+        var 条目 = 游戏主场景.单例.配送订单_父物体.transform.GetChild(0);
+        Assert.Equal("配送奖励:" + 奖励.ToString("0.00") + "元", 条目.GetChild(3).GetComponent<Text>().text);
+    }
+
+    [Fact]
     public void 玩家属性面板()
     {
         var 宿主 = 游戏测试.开工();
