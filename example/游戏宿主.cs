@@ -118,8 +118,8 @@ public class 游戏宿主
         var 方法 = 对象.GetType().GetMethods().FirstOrDefault(m => m.Name == 方法名 && m.GetParameters().Length == 参数.Length)
             ?? throw new ArgumentException("找不到方法 " + 方法名);
         var 实参 = 方法.GetParameters().Select((p, i) => 转换(参数[i], p.ParameterType)).ToArray();
-        var 结果 = 方法.Invoke(对象, 实参);
-        return 结果 == null ? "" : 结果 + "\n";
+        方法.Invoke(对象, 实参);
+        return "";
     }
 
     static string 设置(string 路径, string 值)

@@ -16,7 +16,7 @@ public class 存档与选人Tests
         Assert.False(网络.网络管理.网络状态_开关);
         Assert.True(File.Exists(游戏测试.存档(目录)));
         Assert.Equal(1, 游戏管理器.单例.游戏.游戏次数);
-        Assert.Contains("\"游戏次数\":1", File.ReadAllText(游戏测试.存档(目录)).Replace("\\u6E38\\u620F\\u6B21\\u6570", "游戏次数"));
+        Assert.Equal(1, JsonUtility.FromJson<游戏数据>(File.ReadAllText(游戏测试.存档(目录))).游戏次数);
     }
 
     [Fact]

@@ -16,6 +16,8 @@ static class 游戏测试
     {
         // Each launch is a new process in real life: the game's static network state starts clean.
         网络数据处理.服务器在线_开关 = 网络数据处理.本地云端版本_对比 = 网络管理.网络状态_开关 = false;
+        // The test runner keeps pool threads busy; the game's network replies need one free at once.
+        System.Threading.ThreadPool.SetMinThreads(8, 8);
         return new 游戏宿主(目录 ?? 新目录(), new IPEndPoint(IPAddress.Loopback, 端口 == 0 ? 空闲端口() : 端口), 版本号);
     }
 

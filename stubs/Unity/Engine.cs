@@ -173,12 +173,8 @@ namespace UnityEngine
     public static class Screen
     {
         public static Resolution[] resolutions = { new Resolution { width = 1920, height = 1080 } };
-        public static int width, height;
-        public static bool fullScreen;
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            Screen.width = width; Screen.height = height; fullScreen = fullscreen;
-        }
+        // There is no window here to resize.
+        public static void SetResolution(int width, int height, bool fullscreen) { }
     }
 
     public static class Random

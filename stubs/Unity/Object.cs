@@ -25,8 +25,8 @@ namespace UnityEngine
         public override int GetHashCode() => base.GetHashCode();
 
         public static GameObject Instantiate(GameObject original) => original.Clone();
-        public static void Destroy(Object obj) => Engine.Destroy(obj as GameObject ?? (obj as Component)?.gameObject);
-        public static void DontDestroyOnLoad(Object obj) => ((obj as GameObject) ?? ((Component)obj).gameObject).Root().dontDestroy = true;
+        public static void Destroy(Object obj) => Engine.Destroy((GameObject)obj);
+        public static void DontDestroyOnLoad(Object obj) => ((GameObject)obj).Root().dontDestroy = true;
     }
 
     public sealed class GameObject : Object
