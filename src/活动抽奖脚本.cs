@@ -71,7 +71,7 @@ public class 活动抽奖脚本 : MonoBehaviour
                             break;
                         case 5:
 
-                            if (!(游戏管理器.单例.玩家.string10006.Contains("七夕皮肤")))
+                            if (!((游戏管理器.单例.玩家.string10006 ?? "").Contains("七夕皮肤")))
                             {
                                 游戏管理器.单例.玩家.string10006 = "七夕皮肤";
                                 游戏主场景.单例.通用提示窗口_方法(string.Format("中奖码:{0}" + string.Format(",恭喜你获得七夕皮肤!"), 抽奖值), 1);
@@ -86,7 +86,7 @@ public class 活动抽奖脚本 : MonoBehaviour
                             break;
                         case 6:
 
-                            游戏管理器.单例.玩家.int10002 += 7;
+                            游戏管理器.单例.玩家.float10002 += 7;
                             游戏主场景.单例.通用提示窗口_方法(string.Format("中奖码:{0}" + string.Format(",恭喜你获得7张改造卡!"), 抽奖值), 1);
                             break;
                         case 7:

@@ -71,8 +71,7 @@ public class 选人场景 : MonoBehaviour
 
     public void 开工按钮_方法()
     {
-        // Only slot 0's uid is checked before the selected slot is used.
-        if (游戏管理器.单例.游戏.玩家[0].玩家uid != " ")
+        if (游戏管理器.单例.游戏.玩家[选择的序号].玩家uid != " ")
         {
             游戏管理器.单例.游戏.玩家[选择的序号].上次游戏时间 = System.DateTime.Now.ToString("yyyy-M-d h:m");
             if (游戏管理器.单例.游戏.玩家[选择的序号].string10007 == null)

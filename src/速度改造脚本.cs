@@ -81,7 +81,7 @@ public class 速度改造脚本 : MonoBehaviour
     {
         // While the switch is on, each press moves one card into use, up to 3; at 3 the switch
         // flips and later presses hand cards back until none are in use.
-        if (游戏管理器.单例.车辆改造卡 > 0 || (游戏管理器.单例.玩家.float10002 > 0 && 改造卡增减_开关))
+        if ((游戏管理器.单例.车辆改造卡 > 0 || 游戏管理器.单例.玩家.float10002 > 0) && 改造卡增减_开关)
         {
             游戏管理器.单例.车辆改造卡 -= 1;
             改造卡数量 += 1;
@@ -92,7 +92,7 @@ public class 速度改造脚本 : MonoBehaviour
             }
             return;
         }
-        else if (游戏管理器.单例.车辆改造卡 > 0 || (游戏管理器.单例.玩家.float10002 > 0 && 改造卡增减_开关 ==false))
+        else if ((游戏管理器.单例.车辆改造卡 > 0 || 游戏管理器.单例.玩家.float10002 > 0) && 改造卡增减_开关 ==false)
         {
             游戏管理器.单例.车辆改造卡 += 1;
             改造卡数量 -= 1;

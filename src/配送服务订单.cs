@@ -84,6 +84,7 @@ public class 配送服务订单 : MonoBehaviour
             transform.GetChild(0).GetComponent<Text>().text = "配送时间:"+秒数转时间文本(游戏管理器.单例.玩家订单[序号].配送时间);
             transform.GetChild(1).GetComponent<Text>().text = "送餐地址:\n" + 游戏管理器.单例.玩家订单[序号].送餐地址.ToString()+游戏管理器.单例.玩家订单[序号].配送距离.ToString("0.0")+"米";
             transform.GetChild(2).GetComponent<Text>().text = "取餐地址:\n" + 游戏管理器.单例.玩家订单[序号].取餐地址.ToString() + 游戏管理器.单例.玩家订单[序号].取餐距离.ToString("0.0") + "米";
+            transform.GetChild(3).GetComponent<Text>().text = "配送奖励:" + 游戏管理器.单例.玩家订单[序号].配送奖励.ToString("0.00") + "元";
             transform.GetChild(4).GetComponent<Text>().text = 订单状态转文本(游戏管理器.单例.玩家订单[序号].订单状态);
             transform.GetChild(5).GetComponent<Text>().text = (序号+1).ToString();
             //具体功能点开始

@@ -135,6 +135,20 @@ public class 主场景Tests
     }
 
     [Fact]
+    public void 后接的单取餐更近_每个配送条目写自己的奖励()
+    {
+        var 宿主 = 游戏测试.开工();
+        宿主.等到(() => 游戏主场景.单例.订单大厅_父物体.transform.childCount > 1, 15);
+        var 大厅 = 游戏管理器.单例.系统订单;
+        宿主.全部执行("call 底部按钮控制.订单大厅按钮_方法", $"call 订单大厅抢单#{大厅.IndexOf(大厅.MaxBy(t => t.取餐距离))}.抢单按钮功能");
+        宿主.全部执行($"call 订单大厅抢单#{大厅.IndexOf(大厅.MinBy(t => t.取餐距离))}.抢单按钮功能", "call 底部按钮控制.配送订单按钮_方法");
+
+        var 条目 = 游戏主场景.单例.配送订单_父物体.transform;
+        for (int i = 0; i < 2; i++)
+            Assert.Equal("配送奖励:" + 游戏管理器.单例.玩家订单[i].配送奖励.ToString("0.00") + "元", 条目.GetChild(i).GetChild(3).GetComponent<Text>().text);
+    }
+
+    [Fact]
     public void 玩家属性面板()
     {
         var 宿主 = 游戏测试.开工();

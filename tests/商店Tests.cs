@@ -82,6 +82,42 @@ public class 商店Tests
     }
 
     [Fact]
+    public void 改造卡按钮_用到三张后退卡()
+    {
+        var 宿主 = 进商店();
+        游戏管理器.单例.车辆改造卡 = 10;
+        for (int i = 0; i < 4; i++) 宿主.全部执行("call 速度改造脚本.改造卡按钮_方法");
+        Assert.Equal("改造卡[2]", 游戏测试.找<速度改造脚本>().改造卡使用数量_标签.text);
+        Assert.Equal(8f, 游戏管理器.单例.车辆改造卡);
+    }
+
+    [Fact]
+    public void 抽中7张改造卡_改造卡数量加7()
+    {
+        var 宿主 = 进商店();
+        玩家.int10005 = 1;
+        UnityEngine.Random.InitState(37);
+        宿主.全部执行("call 活动抽奖脚本.抽奖按钮方法_");
+        Assert.EndsWith("恭喜你获得7张改造卡!", 文本(游戏主场景.单例.通用提醒窗口_界面));
+        Assert.StartsWith("改造卡[22]", 游戏测试.找<速度改造脚本>().改造卡数量_标签.text);
+    }
+
+    [Fact]
+    public void 抽中七夕皮肤_已有皮肤时多一次抽奖()
+    {
+        var 宿主 = 进商店();
+        玩家.int10005 = 2;
+        UnityEngine.Random.InitState(81);
+        宿主.全部执行("call 活动抽奖脚本.抽奖按钮方法_");
+        Assert.EndsWith("恭喜你获得七夕皮肤!", 文本(游戏主场景.单例.通用提醒窗口_界面));
+        Assert.Equal(("七夕皮肤", 1), (玩家.string10006, 玩家.int10005));
+
+        UnityEngine.Random.InitState(81);
+        宿主.全部执行("call 活动抽奖脚本.抽奖按钮方法_");
+        Assert.Equal(1, 玩家.int10005);
+    }
+
+    [Fact]
     public void 看广告得一个广告点()
     {
         var 宿主 = 进商店();

@@ -51,6 +51,17 @@ public class 存档与选人Tests
     }
 
     [Fact]
+    public void 删掉选中的角色_开工不用空格子()
+    {
+        var 宿主 = 游戏测试.到开始场景();
+        宿主.全部执行("call 开始场景.入职按钮_方法", "call 入职场景.入职按钮_方法", "call 入职场景.入职按钮_方法", "call 入职场景.入职按钮_方法",
+            "call 入职场景.开工按钮_方法", "set 选人场景.选择角色组[2].isOn true", "wait 0.2",
+            "call 选人场景.删除存档按钮_方法", "call 选人场景.删除确定按钮_犯法", "call 选人场景.开工按钮_方法");
+        Assert.Equal("选人场景", Engine.SceneName);
+        Assert.Equal(" ", 游戏管理器.单例.游戏.玩家[2].玩家uid);
+    }
+
+    [Fact]
     public void 删除格子_后面的前移()
     {
         var 宿主 = 游戏测试.到开始场景();
