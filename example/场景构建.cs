@@ -42,6 +42,13 @@ public static class 场景构建
         文本("内容", 窗);
         return 窗;
     }
+    // A hidden window that no script indexes; its words, as the scene carries them, are its name.
+    static GameObject 提示框(string 名称, GameObject 父)
+    {
+        var 窗 = 物体(名称, 父, false);
+        文本(名称, 窗).text = 名称;
+        return 窗;
+    }
     static GameObject 模板(string 名称, params Type[] 组件) => Engine.MakePrefab(物体(名称, null, true, 组件));
     static GameObject 图标模板(string 名称) => 模板(名称, typeof(SpriteRenderer)).Also(g => g.GetComponent<SpriteRenderer>().sprite = new Sprite());
     static T Also<T>(this T 对象, Action<T> 设置) { 设置(对象); return 对象; }
@@ -51,7 +58,7 @@ public static class 场景构建
         组件<游戏管理器>("游戏管理器").版本号 = 版本号;
         组件<广告管理器>("广告管理器");
         var 读取 = 组件<数据读取场景>("数据读取场景");
-        读取.更新提示_窗口 = 物体("更新提示_窗口", 读取.gameObject, false);
+        读取.更新提示_窗口 = 提示框("更新提示_窗口", 读取.gameObject);
     }
 
     static void 开始场景()
@@ -79,7 +86,7 @@ public static class 场景构建
         选人.选人模板 = 选人模板;
         选人.选人模板_父物体 = 物体("角色列表", null, true, typeof(ToggleGroup));
         选人.网格布局组 = 选人.选人模板_父物体.AddComponent<GridLayoutGroup>();
-        选人.删除确定面板_物体 = 物体("删除确定面板", null, false);
+        选人.删除确定面板_物体 = 提示框("删除确定面板", null);
     }
 
     static void 游戏主场景()
@@ -165,16 +172,16 @@ public static class 场景构建
         // The overlay and its windows, all hidden.
         主.提示窗口_父物体 = 物体("提示窗口", null, false);
         var 提示 = 主.提示窗口_父物体;
-        主.接单上限提醒_界面 = 物体("接单上限提醒", 提示, false);
-        主.请先取餐提醒_界面 = 物体("请先取餐提醒", 提示, false);
-        主.进行取餐提醒_界面 = 物体("进行取餐提醒", 提示, false);
-        主.进行送达提醒_界面 = 物体("进行送达提醒", 提示, false);
-        主.确定收工提醒_界面 = 物体("确定收工提醒", 提示, false);
-        主.超时卡使用_界面 = 物体("超时卡使用", 提示, false);
+        主.接单上限提醒_界面 = 提示框("接单上限提醒", 提示);
+        主.请先取餐提醒_界面 = 提示框("请先取餐提醒", 提示);
+        主.进行取餐提醒_界面 = 提示框("进行取餐提醒", 提示);
+        主.进行送达提醒_界面 = 提示框("进行送达提醒", 提示);
+        主.确定收工提醒_界面 = 提示框("确定收工提醒", 提示);
+        主.超时卡使用_界面 = 提示框("超时卡使用", 提示);
         主.加时卡使用_界面 = 窗口("加时卡使用", 提示);
-        主.玩家精力耐力不足_界面 = 物体("玩家精力耐力不足", 提示, false);
-        主.确定放弃订单_界面 = 物体("确定放弃订单", 提示, false);
-        主.系统补偿_界面 = 物体("系统补偿", 提示, false);
+        主.玩家精力耐力不足_界面 = 提示框("玩家精力耐力不足", 提示);
+        主.确定放弃订单_界面 = 提示框("确定放弃订单", 提示);
+        主.系统补偿_界面 = 提示框("系统补偿", 提示);
         主.通用提醒窗口_界面 = 窗口("通用提醒窗口", 提示);
         foreach (var 名称 in new[] { "无奖励", "奖励", "大奖" }) 物体(名称, 主.通用提醒窗口_界面);
         主.广告加载提示_界面 = 窗口("广告加载提示", 提示);
