@@ -248,6 +248,7 @@ public class 速度改造脚本 : MonoBehaviour
                 改造卡数量 = 0;
             }
         }
+        改造卡增减_开关 = true;
         // Saves right after the roll so the result and the money spent are kept.
         游戏数据空间.数据处理.游戏存档_方法(Application.persistentDataPath + "/存档.ssssss");
     }
