@@ -23,8 +23,8 @@ public class 入职场景 : MonoBehaviour
     {
         uid显示.text = 游戏管理器.单例.游戏.玩家[0].健康度.ToString();
         创建成功UI.SetActive(false);
-        // A new GUID is made on every visit to this scene and becomes the uid of any character
-        // created here, so each hire gets its own uid.
+        // A new GUID is made on every visit to this scene and after each hire, and becomes the uid
+        // of the next character created here, so each hire gets its own uid.
         玩家UID = System.Guid.NewGuid().ToString();
         uid显示.text = 玩家UID;
     }
@@ -53,6 +53,7 @@ public class 入职场景 : MonoBehaviour
                 游戏数据空间.数据处理.数据序列化_方法(Application.persistentDataPath + "/存档.ssssss", 游戏管理器.单例.游戏);
                 创建成功UI.SetActive(true);
                 创建成功UI.transform.GetChild(0).GetComponent<Text>().text = "角色创建成功!";
+                玩家UID = System.Guid.NewGuid().ToString();
                 break;
             }
             else if (i == 游戏管理器.单例.游戏.玩家.Length-1)

@@ -75,9 +75,9 @@ public class 开始场景 : MonoBehaviour
     public void 背景图动画_方法()
     {
 
-        // Update calls this every frame, so a new 30-second linear tween starts each frame. The
-        // flag only picks the target, -3110 when true and 2751 when false. Each finished tween
-        // flips the flag.
+        // Update calls this whenever no tween moves the background, so one 30-second linear tween
+        // runs at a time. The flag only picks the target, -3110 when true and 2751 when false.
+        // Each finished tween flips the flag.
         if (背景动画_开关)
         {
             背景图_物体.transform.DOLocalMoveX(-3110.0f, 30).SetEase(Ease.Linear).OnComplete(() => { 背景动图_关(); });
@@ -105,6 +105,6 @@ public class 开始场景 : MonoBehaviour
     {
         // The ad manager's status text is copied to the label every frame.
         广告信息.text = 广告管理器.单例.广告信息;
-        背景图动画_方法();
+        if (!DOTween.IsTweening(背景图_物体.transform)) 背景图动画_方法();
     }
 }

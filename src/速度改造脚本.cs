@@ -80,10 +80,11 @@ public class 速度改造脚本 : MonoBehaviour
     public void 改造卡按钮_方法()
     {
         // While the switch is on, each press moves one card into use, up to 3; at 3 the switch
-        // flips and later presses hand cards back until none are in use.
+        // flips and later presses hand cards back until none are in use. A card is taken from the
+        // global cards while any remain, else from float10002, and handed back the same way.
         if ((游戏管理器.单例.车辆改造卡 > 0 || 游戏管理器.单例.玩家.float10002 > 0) && 改造卡增减_开关)
         {
-            游戏管理器.单例.车辆改造卡 -= 1;
+            if (游戏管理器.单例.车辆改造卡 > 0) 游戏管理器.单例.车辆改造卡 -= 1; else 游戏管理器.单例.玩家.float10002 -= 1;
             改造卡数量 += 1;
             if (改造卡数量 >= 3)
             {
@@ -94,7 +95,7 @@ public class 速度改造脚本 : MonoBehaviour
         }
         else if ((游戏管理器.单例.车辆改造卡 > 0 || 游戏管理器.单例.玩家.float10002 > 0) && 改造卡增减_开关 ==false)
         {
-            游戏管理器.单例.车辆改造卡 += 1;
+            if (游戏管理器.单例.车辆改造卡 > 0) 游戏管理器.单例.车辆改造卡 += 1; else 游戏管理器.单例.玩家.float10002 += 1;
             改造卡数量 -= 1;
             if (改造卡数量 <= 0)
             {

@@ -97,17 +97,19 @@ public class 配送服务订单 : MonoBehaviour
             {
                 游戏主场景.单例.进行送达提醒_方法();
             }
-            // State 3 pays the reward and removes the order; the checks below then read whichever
-            // order now sits at that index.
+            // State 3 pays the reward and removes the order; the timeout check is then skipped. A
+            // removed order's entry leaves its siblings at once, so the entries after it match the
+            // list again in this same frame.
             if (游戏管理器.单例.玩家订单[序号].订单状态 == 3)//判定订单可能要执行删除之前的配送费加算
             {
                 游戏管理器.单例.玩家.存款 += 游戏管理器.单例.玩家订单[序号].配送奖励;
                 游戏管理器.单例.玩家订单.Remove(游戏管理器.单例.玩家订单[序号]);
                 游戏管理器.单例.玩家.订单数量 += 1;
                 游戏主场景.单例.更新地图上面订单_方法(false);
+                transform.SetParent(null);
                 Destroy(gameObject);
             }
-            if (游戏管理器.单例.玩家订单[序号].配送时间 <= 0)
+            else if (游戏管理器.单例.玩家订单[序号].配送时间 <= 0)
             {
                 // A timeout card forgives the order and is spent; without one the reward is
                 // taken off savings and a late order is counted.
@@ -117,6 +119,7 @@ public class 配送服务订单 : MonoBehaviour
                     游戏管理器.单例.玩家订单.Remove(游戏管理器.单例.玩家订单[序号]);
                     游戏主场景.单例.提示窗口_父物体.SetActive(true);
                     游戏主场景.单例.超时卡使用_界面.SetActive(true);
+                    transform.SetParent(null);
                     Destroy(gameObject);
                 }
                 else
@@ -125,6 +128,7 @@ public class 配送服务订单 : MonoBehaviour
                     游戏管理器.单例.玩家.存款 -= 游戏管理器.单例.玩家订单[序号].配送奖励;
                     游戏管理器.单例.玩家订单.Remove(游戏管理器.单例.玩家订单[序号]);
                     游戏管理器.单例.玩家.超时订单 += 1;
+                    transform.SetParent(null);
                     Destroy(gameObject);
                 }
                 游戏主场景.单例.更新地图上面订单_方法(false);

@@ -20,6 +20,14 @@ public class 存档与选人Tests
     }
 
     [Fact]
+    public void 开始场景背景图_一次只走一趟()
+    {
+        var 宿主 = 游戏测试.到开始场景();
+        宿主.等待(30f);
+        Assert.InRange(游戏测试.找<开始场景>().背景图_物体.transform.localPosition.x, 2700f, 2751f);
+    }
+
+    [Fact]
     public void 入职填第一个空格子_五格满了提示()
     {
         var 宿主 = 游戏测试.到开始场景();
@@ -31,6 +39,7 @@ public class 存档与选人Tests
 
         for (int i = 0; i < 5; i++) 宿主.全部执行("call 入职场景.入职按钮_方法");
         Assert.DoesNotContain(游戏管理器.单例.游戏.玩家, 玩家 => 玩家.玩家uid == " ");
+        Assert.Equal(5, 游戏管理器.单例.游戏.玩家.Select(玩家 => 玩家.玩家uid).Distinct().Count());
         Assert.Contains("提示: 角色格子满了!", 宿主.执行("show"));
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for DOTween (DG.Tweening): a small working replacement for the one tween the scripts
-// use, a linear local x move that ends with a callback, advanced on the engine's frame step.
+// use, a linear local x move that ends with a callback, advanced on the engine's frame step, and
+// the check whether a target still has one running.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -13,7 +14,7 @@ namespace DG.Tweening
     public class Tweener
     {
         internal static readonly List<Tweener> all = new List<Tweener>();
-        readonly Transform target;
+        internal readonly Transform target;
         readonly float endX, duration;
         float startX, elapsed;
         bool started;
@@ -42,6 +43,11 @@ namespace DG.Tweening
                 tween.onComplete?.Invoke();
             }
         }
+    }
+
+    public static class DOTween
+    {
+        public static bool IsTweening(object targetOrId) => Tweener.all.Exists(t => t.target == targetOrId);
     }
 
     public static class ShortcutExtensions
