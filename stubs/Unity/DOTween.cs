@@ -47,7 +47,7 @@ namespace DG.Tweening
 
     public static class DOTween
     {
-        public static bool IsTweening(object targetOrId) => Tweener.all.Exists(t => t.target == targetOrId);
+        public static bool IsTweening(object targetOrId) => Tweener.all.Exists(t => ReferenceEquals(t.target, targetOrId));
     }
 
     public static class ShortcutExtensions
