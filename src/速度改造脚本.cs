@@ -17,7 +17,7 @@ public class 速度改造脚本 : MonoBehaviour
     public Slider 改造进度条;
     public GameObject 改造提示面板;
     float 成功几率;
-    float 改造卡数量 = 0;
+    float 改造卡使用数量 = 0;
     public bool 改造卡增减_开关 = true;
     public Button 关闭_按钮;
     public void Start()
@@ -54,7 +54,7 @@ public class 速度改造脚本 : MonoBehaviour
             改造消耗_标签.text = "改造需要消耗" + 1500 + "元";
             速度加成_标签.text = "改造加成为[" + (游戏管理器.单例.玩家.速度 * 0.1f * 游戏管理器.单例.玩家.int10000).ToString("00.00") + "]";
         }
-        改造卡使用数量_标签.text = $"改造卡[{改造卡数量}]";
+        改造卡使用数量_标签.text = $"改造卡[{改造卡使用数量}]";
         // The total shown adds the global upgrade cards and float10002.
         改造卡数量_标签.text = $"改造卡[{游戏管理器.单例.车辆改造卡 + 游戏管理器.单例.玩家.float10002}]\n免费卡数量[{游戏管理器.单例.玩家.int10001}]";
         当前速度_标签.text = "当前速度是:" + 游戏管理器.单例.玩家.速度;
@@ -69,7 +69,7 @@ public class 速度改造脚本 : MonoBehaviour
             // Success chance is 1 over the upgrade level, e.g. level 4 gives 25%; each card used
             // adds 10 points.
             成功几率 = 1f / 游戏管理器.单例.玩家.int10000;
-            改造成功率_标签.text = "改造成功率" + ((成功几率 * 100f + 改造卡数量 * 10f)).ToString("00.00") + "%";
+            改造成功率_标签.text = "改造成功率" + ((成功几率 * 100f + 改造卡使用数量 * 10f)).ToString("00.00") + "%";
         }
     }
     public void 提示面板_方法(string 提示信息)
@@ -85,10 +85,10 @@ public class 速度改造脚本 : MonoBehaviour
         if ((游戏管理器.单例.车辆改造卡 > 0 || 游戏管理器.单例.玩家.float10002 > 0) && 改造卡增减_开关)
         {
             if (游戏管理器.单例.车辆改造卡 > 0) 游戏管理器.单例.车辆改造卡 -= 1; else 游戏管理器.单例.玩家.float10002 -= 1;
-            改造卡数量 += 1;
-            if (改造卡数量 >= 3)
+            改造卡使用数量 += 1;
+            if (改造卡使用数量 >= 3)
             {
-                改造卡数量 = 3;
+                改造卡使用数量 = 3;
                 改造卡增减_开关 = false;
             }
             return;
@@ -96,10 +96,10 @@ public class 速度改造脚本 : MonoBehaviour
         else if ((游戏管理器.单例.车辆改造卡 > 0 || 游戏管理器.单例.玩家.float10002 > 0) && 改造卡增减_开关 ==false)
         {
             if (游戏管理器.单例.车辆改造卡 > 0) 游戏管理器.单例.车辆改造卡 += 1; else 游戏管理器.单例.玩家.float10002 += 1;
-            改造卡数量 -= 1;
-            if (改造卡数量 <= 0)
+            改造卡使用数量 -= 1;
+            if (改造卡使用数量 <= 0)
             {
-                改造卡数量 = 0;
+                改造卡使用数量 = 0;
                 改造卡增减_开关 = true;
             }
             return;
@@ -220,7 +220,7 @@ public class 速度改造脚本 : MonoBehaviour
     public void 玩家速度改造_方法()
     {
         // With 3 cards at level 5 the chance is 0.2 + 0.3 = 0.5.
-        if(UnityEngine.Random.Range(0f,1f) <= 成功几率+0.1f*改造卡数量)
+        if(UnityEngine.Random.Range(0f,1f) <= 成功几率+0.1f*改造卡使用数量)
         {
             print("改造成功");
             游戏管理器.单例.玩家.int10000 += 1;
@@ -228,7 +228,7 @@ public class 速度改造脚本 : MonoBehaviour
             游戏管理器.单例.玩家.float10000 += 游戏管理器.单例.玩家.速度 * 0.1f;
             改造进度条.gameObject.SetActive(false);
             改造提示_标签.text = "恭喜你!\n改造成功∧_∧";
-            改造卡数量 = 0; 
+            改造卡使用数量 = 0; 
         }
         else
         {
@@ -238,7 +238,7 @@ public class 速度改造脚本 : MonoBehaviour
             {
                 改造进度条.gameObject.SetActive(false);
                 改造提示_标签.text = "很遗憾!\n改造失败!T_T";
-                改造卡数量 = 0;
+                改造卡使用数量 = 0;
             }
             else if (游戏管理器.单例.玩家.int10000 >= 11)
             {
@@ -246,7 +246,7 @@ public class 速度改造脚本 : MonoBehaviour
                 游戏管理器.单例.玩家.float10000 = 0;
                 改造进度条.gameObject.SetActive(false);
                 改造提示_标签.text = "很遗憾!\n改造失败!\n改造加成归0了,T_T";
-                改造卡数量 = 0;
+                改造卡使用数量 = 0;
             }
         }
         改造卡增减_开关 = true;
