@@ -47,8 +47,8 @@ namespace 网络
                 // 1024-byte buffer.
                 byte[] temp_玩家uid = System.Text.Encoding.UTF8.GetBytes(游戏管理器.单例.玩家.玩家uid);
                 byte[] temp_游戏累计时间 = BitConverter.GetBytes((double)游戏管理器.单例.游戏.游戏时间);
-                byte[] temp_游戏总次数 = BitConverter.GetBytes((int)游戏管理器.单例.游戏.游戏次数);
-                byte[] temp_订单数量 = BitConverter.GetBytes((int)游戏管理器.单例.玩家.订单数量);
+                byte[] temp_游戏总次数 = BitConverter.GetBytes(游戏管理器.单例.游戏.游戏次数);
+                byte[] temp_订单数量 = BitConverter.GetBytes(游戏管理器.单例.玩家.订单数量);
                 float temp_订单准时率 = 0;
                 // The guard avoids 0/0 giving NaN, so with no orders the rate is sent as 0. For
                 // example, 20 orders with 3 late gives 0.85.

@@ -22,7 +22,7 @@ namespace 网络
         {
             客户端 = new Socket(AddressFamily.InterNetwork , SocketType.Dgram, ProtocolType.Udp);
             客户端.Bind(new IPEndPoint(IPAddress.Any, 0));
-            客户端.BeginReceiveFrom(消息池, 0, 1024, SocketFlags.None, ref 远端, new AsyncCallback(开始接收信息_方法), 客户端);
+            客户端.BeginReceiveFrom(消息池, 0, 消息池.Length, SocketFlags.None, ref 远端, new AsyncCallback(开始接收信息_方法), 客户端);
         }
 
         /// <summary>
@@ -45,13 +45,13 @@ namespace 网络
                     服务器执行记录 = 服务器执行记录 + 当前消息+"\n";
                 }
                 // Re-arms the receive; without it only one datagram would ever be read.
-                客户端.BeginReceiveFrom(消息池, 0, 1024, SocketFlags.None, ref 远端, new AsyncCallback(开始接收信息_方法), 客户端);
+                客户端.BeginReceiveFrom(消息池, 0, 消息池.Length, SocketFlags.None, ref 远端, new AsyncCallback(开始接收信息_方法), 客户端);
 
             }
             catch (Exception ex)
             {
                 UnityEngine.Debug.Log("发生了一个错误:" + ex);
-                客户端.BeginReceiveFrom(消息池, 0, 1024, SocketFlags.None, ref 远端, new AsyncCallback(开始接收信息_方法), 客户端);
+                客户端.BeginReceiveFrom(消息池, 0, 消息池.Length, SocketFlags.None, ref 远端, new AsyncCallback(开始接收信息_方法), 客户端);
             }
         }
 
