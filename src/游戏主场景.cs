@@ -288,7 +288,6 @@ public class 游戏主场景 : MonoBehaviour
     /// </summary>
     public void 更新地图上面订单_方法(bool 添加)
     {
-        int 计数;
         if (添加 == false)
         {
             if (图标层_父物体.transform.childCount > 0)
@@ -306,12 +305,11 @@ public class 游戏主场景 : MonoBehaviour
                 }
             }
         }
-        计数 = 0;
         if (游戏管理器.单例.玩家订单.Count > 0)
         {
             foreach (var item in 游戏管理器.单例.玩家订单)
             {
-                if (游戏管理器.单例.玩家订单[计数].订单状态 == 1)
+                if (item.订单状态 == 1)
                 {
                     // The number shown on each icon is one plus the order's current position in
                     // the list, so it changes whenever an earlier order is removed.
@@ -339,7 +337,7 @@ public class 游戏主场景 : MonoBehaviour
                     item.取餐图标 = 取餐物体1;
                     item.配送图标 = 送餐物体1;
                 }
-                else if (游戏管理器.单例.玩家订单[计数].订单状态 == 2)
+                else if (item.订单状态 == 2)
                 {
                     item.订单序号 = 游戏管理器.单例.玩家订单.IndexOf(item) + 1;
                     GameObject 送餐物体1 = Instantiate(订单送餐位置_物体);
@@ -354,7 +352,6 @@ public class 游戏主场景 : MonoBehaviour
                     送餐物体1.GetComponentInChildren<Text>().text = item.订单序号 + "";
                     item.配送图标 = 送餐物体1;
                 }
-                计数++;
             }
         }
         // Raises a flag for the map drag logic that the icons were rebuilt.
